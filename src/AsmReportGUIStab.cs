@@ -1,0 +1,31 @@
+using System;
+using System.Windows.Forms;
+using System.Security.Cryptography;
+using MalibuSrv;
+using MalibuSrv.MalibuReports;
+using MalibuSrv.MalibuReports.Report1;
+using System.Xml.Serialization;
+using GenTools;
+using System.IO.Compression;
+using MalibuSrv.Statistics;
+using System.Data.SqlClient;
+using MalibuSrv.MalibuDTS;
+
+namespace AsmUp
+{
+    public sealed class AsmReportGUIStab : CommonListViewStub<AsmReport, AsmReportGUIStab>
+    {
+        public override string[] GetStringArray(AsmReport obj)
+        {
+            // Column order is caption, report GUID, action, target. It must match the list view's
+            // columns.
+            return new string[] 
+            { 
+                obj.Caption, 
+                obj.ReportGUID.ToString(), 
+                obj.Action.ToString(),
+                obj.Target.ToString()
+            };
+        }
+    }
+}

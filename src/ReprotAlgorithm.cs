@@ -1,0 +1,80 @@
+#region
+
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using MalibuSrv;
+using SansaraSrv;
+
+#endregion
+
+namespace AsmUp
+{
+  public sealed class ReprotAlgorithm
+  {
+    /// <summary>
+    /// Looks up the report by the part's GUID, then loads or deletes it in the work base and, on a
+    /// double-base host, in the view base, depending on its Target flags.
+    /// </summary>
+    public static void Exec(List<UserSession> sessions,UpdateSequencePart part, AsmReports rpts)
+    {
+      if (part == null)
+      {
+        throw new ArgumentNullException("part");
+      }
+      if (rpts == null)
+      {
+        throw new ArgumentNullException("rpts");
+      }
+      if (part.SType != SequenceType.Report)
+      {
+        throw new ArgumentException("part");
+      }
+      var asmDTS = rpts.GetReportByGUID(part.ObjectGuid);
+      if (asmDTS == null)
+      {
+        throw new Exception("Не удалось найти ДТС протокол");
+      }
+      if ((asmDTS.Target & eScriptTarget.Work) == eScriptTarget.Work)
+      {
+        AsmUp.SendMessage("Загрука отчёта: " + asmDTS.Caption + " в рабочую базу");
+        if (AsmUp.CurrentAsmUp.CurrentHostSettings.WorkBase != null)
+        {
+          ProcessReport(AsmUp.CurrentAsmUp.CurrentHostSettings.WorkBase, asmDTS);
+        }
+      }
+      // The view base is used only on a double-base host and only when the report targets View.
+      if (AsmUp.CurrentAsmUp.CurrentHostSettings.IsDoubleBase && ((asmDTS.Target & eScriptTarget.View) == eScriptTarget.View))
+      {
+        AsmUp.SendMessage("Загрука отчёта: " + asmDTS.Caption + " в базу просмотра");
+        if (AsmUp.CurrentAsmUp.CurrentHostSettings.ViewBase != null)
+        {
+          ProcessReport(AsmUp.CurrentAsmUp.CurrentHostSettings.ViewBase, asmDTS);
+        }
+      }
+      foreach (var ses in sessions)
+      {
+        AsmUp.SendMessage("Загрука отчёта: " + asmDTS.Caption + " в базу " + ses.DbInfo.DatabaseTitle);
+      }
+    }
+
+    /// <summary>
+    /// Insert passes a temp file that holds the report body. Delete passes only the report GUID.
+    /// </summary>
+    public static void ProcessReport(UserSession session, AsmReport report)
+    {
+      switch (report.Action)
+      {
+        case eDTSAction.Insert:
+          var fn = Path.GetTempFileName();
+          File.WriteAllText(fn, report.Body, Encoding.Default);
+          SansaraStatic.PlugMng.GenerateMessage("LoadReport", null, new object[] { fn, false, session});
+          break;
+        case eDTSAction.Delete:
+          SansaraStatic.PlugMng.GenerateMessage("DeleteReportFromBase", null, new object[] { report.ReportGUID, session });
+          break;
+      }
+    }
+  }
+}
