@@ -2,14 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using MalibuSrv;
-using MalibuSrv.MalibuReports;
-using MalibuSrv.MalibuReports.Report1;
 using System.Xml.Serialization;
 using GenTools;
 using System.IO.Compression;
-using MalibuSrv.Statistics;
 using System.Data.SqlClient;
-using MalibuSrv.MalibuDTS;
 
 namespace AsmUp 
 {

@@ -1,17 +1,10 @@
 using System;
 using System.Xml.Serialization;
 using System.IO.IsolatedStorage;
-using Malibu.Sensa;
 using GenTools;
-using ZipLib;
 using System.Windows.Forms;
-using MalibuSrv.Dal;
 using System.Data.SqlClient;
 using MalibuSrv;
-using MalibuSrv.Script;
-using CommonConfiguration;
-using MalibuSrv.GUILightClient.Utility;
-using DynForm;
 using Microsoft.Win32;
 
 namespace AsmUp

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
-using Malibu.Sensa;
-using MalibuSrv.Dal;
 using System.IO;
 using System.Data.SqlClient;
 using MalibuSrv;

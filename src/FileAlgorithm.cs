@@ -86,7 +86,7 @@ namespace AsmUp
           }
         }
         // With Never, an existing file has still been moved aside above.
-        if (file.WhenCopy != eFileWhenCopy.Never)
+        if (file.WhenCopy != eFielsTimes.Never)
         {
           File.Copy(file.FullFileNameSrc, file.DistanationPath);
         }

@@ -1,4 +1,3 @@
-using Asm.ProgramStructure;
 using AsmUp.Properties;
 
 namespace AsmUp

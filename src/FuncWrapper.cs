@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Reflection;
-using MathSrv;
 using AsmUp.Properties;
 
 namespace AsmUp

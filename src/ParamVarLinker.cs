@@ -1,4 +1,3 @@
-using AutoMataSrv;
 using System.Windows.Forms;
 using AsmUp.Properties;
 using System.Drawing;

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using Asm.ProgramStructure;
-using AutoMataSrv;
 using AsmUp.Properties;
 
 namespace AsmUp

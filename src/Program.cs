@@ -264,7 +264,7 @@ namespace AsmUp {
                 // List.Sort is not stable, so repeated options of the same kind have no guaranteed
                 // relative order.
                 list.Sort((a1, a2) => (int)a1._action - (int)a2._action);
-            } catch (ArgumentOutOfRangeException) {
+            } catch (IndexOutOfRangeException) {
                 list.Clear();
                 list.Add(new Action(eAction.ShowHelp, "Не верное число параметров, либо параметр не ожидается"));
             } catch (Exception ex) {
@@ -385,6 +385,10 @@ namespace AsmUp {
                             case eAction.ShowHelp:
                                 AllocConsole();
                                 StringBuilder sb = new StringBuilder();
+                                // The message of a wrong option comes before the help.
+                                if (proc._data.ToString() != "") {
+                                    sb.AppendFormat("{0}\r\n\r\n", proc._data);
+                                }
                                 // Only members that carry EnumDescription are printed. The
                                 // compiler's value__ field has none and is skipped.
                                 FieldInfo[] fields = typeof(eAction).GetFields();

@@ -22,13 +22,13 @@ namespace AsmUp
     static List<string> allconnections = new List<string>();
     /// <summary>
     /// Restructures the work base, the view base of a double-base host and every listed session, in
-    /// Simple or Advanced mode.
+    /// Standart or Advanced mode.
     /// </summary>
     public static void Exec(List<UserSession> sessions, UpdateSequencePart sequence, Settings settings)
     {
       AsmUp.SendMessage("Запуск алгоритма реструктуризации");
 
-      if (settings.RestrMode == eRestrMode.Simple)
+      if (settings.RestrMode == eRestrMode.Standart)
       {
         if (AsmUp.CurrentAsmUp.CurrentHostSettings.WorkBase != null)
         {
@@ -52,7 +52,7 @@ namespace AsmUp
       }
       foreach (var ses in sessions)
       {
-        if (settings.RestrMode == eRestrMode.Simple)
+        if (settings.RestrMode == eRestrMode.Standart)
         {
           ExecSimple(sequence, settings, ses);
         }

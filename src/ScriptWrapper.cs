@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using AutoMataSrv;
 using AsmUp.Properties;
 using System.Windows.Forms;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using AsmUp.GUI;
-using AutoMataSrv;
 using AsmUp.Properties;
 using System.Drawing.Design;
 
