@@ -495,7 +495,7 @@ END");
 
             MupStatus newStatus = new MupStatus();
             newStatus.MupDescription = description;
-            newStatus.Status = eMupStatuses.UnLoaded;
+            newStatus.Status = status;
             newStatus.Package = pck;
             newStatus.FileLocation = file;
             __packageStatuses.Add(newStatus);

@@ -23,7 +23,8 @@ namespace AsmUp
       try
       {
         var fldr = "";
-        var pathPart = Path.GetDirectoryName(value).Split('\\');
+        // GetFullPath turns the backslashes into '/' under Mono, where a folder may be split by either.
+        var pathPart = Path.GetDirectoryName(Path.GetFullPath(value)).Split('\\', '/');
         // The first part is the drive and is never created. Example: "C:\A\B\f.dll" checks "C:\A"
         // and then "C:\A\B".
         fldr = pathPart[0];
@@ -70,10 +71,10 @@ namespace AsmUp
           switch (file.ReplaceMode)
           {
             case eFileReplaceMode.PessimisticHard:
-              KillAllSoft(file);
+              KillAllHard(file);
               break;
             case eFileReplaceMode.PessimisticSoft:
-              KillAllHard(file);
+              KillAllSoft(file);
               break;
             case eFileReplaceMode.Optimistic:
               break;

@@ -15,7 +15,7 @@ namespace AsmUp
   {
     /// <summary>
     /// Looks up the report by the part's GUID, then loads or deletes it in the work base and, on a
-    /// double-base host, in the view base, depending on its Target flags.
+    /// double-base host, in the view base, depending on its Target flags, and in every listed session.
     /// </summary>
     public static void Exec(List<UserSession> sessions,UpdateSequencePart part, AsmReports rpts)
     {
@@ -56,6 +56,7 @@ namespace AsmUp
       foreach (var ses in sessions)
       {
         AsmUp.SendMessage("Загрука отчёта: " + asmDTS.Caption + " в базу " + ses.DbInfo.DatabaseTitle);
+        ProcessReport(ses, asmDTS);
       }
     }
 

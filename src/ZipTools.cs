@@ -84,7 +84,7 @@ namespace AsmUp
         /// </summary>
         private void CreatePath(string location, string path)
         {
-            string[] pt = path.Split('\\');
+            string[] pt = path.Split('\\', '/');
             for (int i = 0; i < pt.Length - 1; i++)
             {
                 location += "\\" + pt[i];
@@ -117,13 +117,13 @@ namespace AsmUp
             Directory.CreateDirectory(newLocation);
             // The trailing separator stops a sibling such as "abc2" from passing the prefix check
             // for "abc".
-            string basePath = Path.GetFullPath(newLocation).TrimEnd('\\', '/') + "\\";
+            string basePath = Path.GetFullPath(newLocation).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             ZipEntry theEntry = _zipIn.GetNextEntry();
             while (theEntry != null)
             {
-                // Entry names begin with a backslash, as written by CompressFolder, so
-                // concatenating without a separator gives a path inside newLocation.
-                string targetPath = Path.GetFullPath(newLocation + theEntry.Name);
+                // The zip stores the names that CompressFolder gives without their leading
+                // backslash, and with '/' between folders, so a separator joins them.
+                string targetPath = Path.GetFullPath(newLocation + "\\" + theEntry.Name);
                 // Rejects entries whose resolved path falls outside the target folder, such as
                 // names containing "..".
                 if (!targetPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))

@@ -491,7 +491,7 @@ namespace AsmUp.GUI
             this.mc_ctxScriptsAdd.Name = "mc_ctxScriptsAdd";
             this.mc_ctxScriptsAdd.Size = new System.Drawing.Size(198, 22);
             this.mc_ctxScriptsAdd.Text = "Добавить...";
-            this.mc_ctxScriptsAdd.Visible = false;
+            this.mc_ctxScriptsAdd.Click += new System.EventHandler(this.mc_ctxScriptsAdd_Click);
             // 
             // mc_ctxScriptsDelete
             // 
@@ -520,7 +520,7 @@ namespace AsmUp.GUI
             this.mc_ctxScriptsToFile.Name = "mc_ctxScriptsToFile";
             this.mc_ctxScriptsToFile.Size = new System.Drawing.Size(198, 22);
             this.mc_ctxScriptsToFile.Text = "Сохранить в файл...";
-            this.mc_ctxScriptsToFile.Visible = false;
+            this.mc_ctxScriptsToFile.Click += new System.EventHandler(this.mc_ctxScriptsToFile_Click);
             // 
             // tabPage3
             // 

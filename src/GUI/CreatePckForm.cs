@@ -381,6 +381,37 @@ namespace AsmUp.GUI
                 Log.ExcSave(exc, true);
             }
         }
+
+        /* Добавление скрипта вручную */
+        private void mc_ctxScriptsAdd_Click(object sender, EventArgs e)
+        {
+            AddScriptForm dlg = new AddScriptForm();
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                // The stage flags that the dialog lists first have the values of eScriptAction.
+                AsmScript script = new AsmScript(dlg.ScriptName, dlg.Body, (eScriptAction)dlg.Action);
+                this.scripts.Scripts.Add(script);
+                this.mc_lvScripts.Items.Add(CommonListViewStub<AsmScript, AsmScriptGUIStab>.CreateListViewItem(script));
+            }
+        }
+
+        /* Сохранение выделенных скриптов в файлы, в той же кодировке, в которой они загружаются */
+        private void mc_ctxScriptsToFile_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.Filter = "T-SQL script files (*.sql)|*.sql|All files (*.*)|*.*";
+            foreach (ListViewItem lvi in mc_lvScripts.SelectedItems)
+            {
+                if (lvi.Tag != null && lvi.Tag is AsmScript)
+                {
+                    dlg.FileName = (lvi.Tag as AsmScript).Name;
+                    if (dlg.ShowDialog() == DialogResult.OK)
+                    {
+                        File.WriteAllText(dlg.FileName, (lvi.Tag as AsmScript).Body, Encoding.Default);
+                    }
+                }
+            }
+        }
         #endregion Контекстное меню дерева скриптов. Логика
 
         /* Реакция на выбор в любом из листвью */

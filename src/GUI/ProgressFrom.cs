@@ -58,13 +58,13 @@ namespace AsmUp.GUI
             // closed is set only here, after the exit button has been enabled.
             closed = true;
             break;
+          // TopLevel is not changed: under Mono that ends the modal dialog, and the messages after it
+          // would reach no window.
           case "HIDE":
             TopMost = false;
-            TopLevel = false;
             break;
           case "SHOW":
             TopMost = true;
-            TopLevel = true;
             BringToFront();
             break;
           default:
