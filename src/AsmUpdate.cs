@@ -93,25 +93,29 @@ namespace AsmUp
 
         /// <summary>
         /// Runs on its own thread so the modal progress dialog keeps pumping messages while the
-        /// update works on the calling thread; the messenger is cleared once the dialog closes so
-        /// later messages have no closed form to reach.
+        /// update works on the calling thread; the messenger is set once the dialog is loaded, and
+        /// cleared once it closes so later messages have no closed form to reach.
         /// </summary>
         public static void StartProgressForm(object param)
         {
             ProgressFrom pf = new ProgressFrom();
-            AsmUp._messenger = new SimpleStringMessageDelegate(pf.SendTextMessageHandler);
+            pf.Load += delegate { AsmUp._messenger = new SimpleStringMessageDelegate(pf.SendTextMessageHandler); };
             pf.ShowDialog();
             AsmUp._messenger = null;
         }
 
         /// <summary>
-        /// Blocks until the progress dialog closes; UpdateAsync always ends by sending "EXIT",
-        /// which the dialog presumably uses to close, so Join returns only after that.
+        /// Blocks until the progress dialog closes; UpdateAsync starts once the dialog takes its
+        /// messages and always ends by sending "EXIT", which enables the dialog's exit button.
         /// </summary>
         public void Update()
         {
             Thread th = new Thread(StartProgressForm);
             th.Start(null);
+            while (AsmUp._messenger == null)
+            {
+                Thread.Sleep(10);
+            }
             UpdateAsync(null);
             th.Join();
         }

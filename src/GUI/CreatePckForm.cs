@@ -319,13 +319,13 @@ namespace AsmUp.GUI
             // The messenger must be assigned before the thread starts, so that every message the
             // worker sends, including the closing "EXIT", reaches the progress dialog.
             AsmUp._messenger = new SimpleStringMessageDelegate(progress.SendTextMessageHandler);
-            // The dialog is shown modally only after the worker thread starts, and it closes when
-            // StartCompile sends "EXIT" from its finally block. So the dialog closes on success
-            // and on failure alike.
+            // The worker starts once the dialog is loaded, so that its messages reach a window, and
+            // StartCompile sends "EXIT" from its finally block, which enables the dialog's exit
+            // button on success and on failure alike.
             Thread compilePackThread = new Thread(new ParameterizedThreadStart(this.StartCompile));
-            compilePackThread.Start();
+            progress.Load += delegate { compilePackThread.Start(); };
             progress.ShowDialog();
-            // ShowDialog returns only after the worker has signalled "EXIT". Clearing the
+            // ShowDialog returns once the user closes the dialog after "EXIT". Clearing the
             // messenger here leaves no handler pointing at the closed dialog.
             AsmUp._messenger = null;
         }
