@@ -189,7 +189,7 @@ namespace AsmUp.Tests
             var set = new Settings { RestrSrcPath = WriteFile("r.pck", "12345"), RestrMode = eRestrMode.Advanced };
             RestructAlgorithm.Exec(listed, new UpdateSequencePart(Guid.Empty, SequenceType.Restruct, 0), set);
 
-            Assert.Single(Journal("work" + id).Split('\n').Where(l => l.StartsWith("-- реструктуризация: r.pck, 5 байт")));
+            Assert.Single(Journal("work" + id).Split('\n'), l => l.StartsWith("-- реструктуризация: r.pck, 5 байт"));
             Assert.Contains("-- реструктуризация: r.pck, 5 байт", Journal("listed" + id));
 
             // A missing file restructures nothing, and the error is logged.
