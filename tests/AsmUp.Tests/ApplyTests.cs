@@ -34,6 +34,7 @@ namespace AsmUp.Tests
                 new AsmFile(WriteFile("src/old.txt", "new"), folder, eFielsTimes.AfterRestr, eFielsTimes.Never);
                 new AsmFile(WriteFile("src/gone.txt", "new"), folder, eFielsTimes.Never, eFielsTimes.BeforeRestr);
                 Settings set = NewSettings();
+                set.MultiBase = true;
                 string pck = BuildPackage(import, set, root);
                 string logPath = Path.Combine(Program, "log");
                 File.Delete(Path.Combine(logPath, "MalibuWork.journal.txt"));
@@ -53,6 +54,9 @@ namespace AsmUp.Tests
                     "select 'AfterRestr'", "DTS_LoadProtocol", "LoadReport", "select 'AfterUpdate'" }.Select(t => journal.IndexOf(t)).ToArray();
                 Assert.DoesNotContain(-1, at);
                 Assert.Equal(at.OrderBy(i => i), at);
+                // On the work base, the view base and every connection of the list: the stand-in
+                // signs all three in to the one database of connections.config.
+                Assert.Equal(3, journal.Split('\n').Count(l => l.StartsWith("select 'BeforeUpdate'")));
                 Assert.DoesNotContain("IsFinished=\"false\"", Run("-seq"));
                 Assert.Equal(eMupStatuses.InProcess, HostSettings.TryLoad().GetPackage(set.PckGUID).Status);
 
@@ -110,9 +114,12 @@ namespace AsmUp.Tests
         {
             Settings set = NewSettings();
             string pck = BuildPackage(Folder("in"), set, new AsmPath("root", "root", ""));
+            AsmPath r; AsmScripts s; Settings st; AsmDTSes d; AsmReports rp; AsmBats b;
+            PackTools.UnpackPackage(pck, out r, out s, out st, out d, out rp, out b);
             var plan = new UpdateSequence(set.PckGUID);
-            plan.Sequences.Add(new UpdateSequencePart(Guid.NewGuid(), SequenceType.Script, 0));
-            plan.Sequences.Add(new UpdateSequencePart(Guid.Empty, SequenceType.Restart, 1));
+            plan.Sequences.Add(new UpdateSequencePart(s.Scripts[0].Guid, SequenceType.Script, 0));
+            plan.Sequences.Add(new UpdateSequencePart(Guid.NewGuid(), SequenceType.Script, 1));
+            plan.Sequences.Add(new UpdateSequencePart(Guid.Empty, SequenceType.Restart, 2));
             UpdateSequence.TrySave(plan);
 
             var text = new List<string>();
@@ -120,8 +127,9 @@ namespace AsmUp.Tests
             {
                 CloseProgress(text);
                 Asm.Update(pck);
+                Assert.Equal(run == 0, text[run].Contains("Выполнение скрипта: " + s.Scripts[0].Name));
                 Assert.Contains("Не удалось найти скрипт", text[run]);
-                Assert.False(UpdateSequence.TryLoad(set.PckGUID).Sequences[0].IsFinished);
+                Assert.Equal(new[] { true, false, false }, UpdateSequence.TryLoad(set.PckGUID).Sequences.Select(p => p.IsFinished));
             }
             Assert.True(File.Exists(pck));
             Assert.Equal(eMupStatuses.InProcess, Asm.CurrentHostSettings.GetPackage(set.PckGUID).Status);
