@@ -142,8 +142,7 @@ namespace AsmUp.Tests
         }
 
         /// <summary>
-        /// Acts on the first open form of type T that passes the check, on its own thread, and
-        /// returns the text of the progress window it closed, if any.
+        /// Acts, on the form's own thread, on the first open form of type T that passes the check.
         /// </summary>
         protected static Thread WhenOpen<T>(Func<T, bool> ready, Action<T> act) where T : Form
         {

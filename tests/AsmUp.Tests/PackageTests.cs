@@ -39,7 +39,6 @@ namespace AsmUp.Tests
             set.ProtectedPck.Add(new DCPackage(5, 0));
             set.ProtectedPck.Add(new DCPackage(7, 0));
             string pck = BuildPackage(Work, set, root, bats);
-            var scripts = new AsmScripts();
 
             AsmPath r; AsmScripts s; Settings st; AsmDTSes d; AsmReports rp; AsmBats b;
             PackTools.UnpackPackage(pck, out r, out s, out st, out d, out rp, out b);
