@@ -93,13 +93,13 @@ namespace AsmUp
 
         /// <summary>
         /// Runs on its own thread so the modal progress dialog keeps pumping messages while the
-        /// update works on the calling thread; the messenger is set once the dialog is loaded, and
+        /// update works on the calling thread; the messenger is set once the dialog is shown, and
         /// cleared once it closes so later messages have no closed form to reach.
         /// </summary>
         public static void StartProgressForm(object param)
         {
             ProgressFrom pf = new ProgressFrom();
-            pf.Load += delegate { AsmUp._messenger = new SimpleStringMessageDelegate(pf.SendTextMessageHandler); };
+            pf.Shown += delegate { AsmUp._messenger = new SimpleStringMessageDelegate(pf.SendTextMessageHandler); };
             pf.ShowDialog();
             AsmUp._messenger = null;
         }

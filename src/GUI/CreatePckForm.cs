@@ -319,11 +319,11 @@ namespace AsmUp.GUI
             // The messenger must be assigned before the thread starts, so that every message the
             // worker sends, including the closing "EXIT", reaches the progress dialog.
             AsmUp._messenger = new SimpleStringMessageDelegate(progress.SendTextMessageHandler);
-            // The worker starts once the dialog is loaded, so that its messages reach a window, and
+            // The worker starts once the dialog is shown, so that its messages reach a window, and
             // StartCompile sends "EXIT" from its finally block, which enables the dialog's exit
             // button on success and on failure alike.
             Thread compilePackThread = new Thread(new ParameterizedThreadStart(this.StartCompile));
-            progress.Load += delegate { compilePackThread.Start(); };
+            progress.Shown += delegate { compilePackThread.Start(); };
             progress.ShowDialog();
             // ShowDialog returns once the user closes the dialog after "EXIT". Clearing the
             // messenger here leaves no handler pointing at the closed dialog.

@@ -142,23 +142,31 @@ namespace AsmUp.Tests
         }
 
         /// <summary>
-        /// Acts, on the form's own thread, on the first open form of type T that passes the check.
+        /// Acts, on the form's own thread, on the first open form of type T that passes the check:
+        /// like a user, a moment after it is up, and again while it stays open.
         /// </summary>
         protected static Thread WhenOpen<T>(Func<T, bool> ready, Action<T> act) where T : Form
         {
             var t = new Thread(() =>
             {
-                for (int i = 0; i < 1200; i++)
+                T form = null;
+                for (int i = 0; i < 600; i++)
                 {
-                    T form = null;
-                    try { form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.IsHandleCreated && ready(f)); }
-                    catch (InvalidOperationException) { }
-                    if (form != null)
+                    Thread.Sleep(100);
+                    T found;
+                    try { found = Application.OpenForms.OfType<T>().FirstOrDefault(f => form == null ? f.IsHandleCreated && ready(f) : f == form); }
+                    catch (InvalidOperationException) { continue; }
+                    if (found == null)
                     {
-                        form.Invoke(new Action(() => act(form)));
-                        return;
+                        if (form != null)
+                            return;
+                        continue;
                     }
-                    Thread.Sleep(50);
+                    form = found;
+                    Thread.Sleep(300);
+                    try { form.Invoke(new Action(() => act(form))); }
+                    catch (ObjectDisposedException) { }
+                    catch (InvalidOperationException) { }
                 }
             });
             t.IsBackground = true;
@@ -171,7 +179,9 @@ namespace AsmUp.Tests
         /// </summary>
         protected Thread CloseProgress(List<string> text)
         {
-            return WhenOpen<ProgressFrom>(p => p.closed, p => { text.Add(Field<TextBox>(p, "textBox1").Text); p.Close(); });
+            int at = text.Count;
+            text.Add(null);
+            return WhenOpen<ProgressFrom>(p => p.closed, p => { text[at] = Field<TextBox>(p, "textBox1").Text; p.Close(); });
         }
 
         /// <summary>
