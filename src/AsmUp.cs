@@ -24,11 +24,13 @@ namespace AsmUp
 
 		internal static void SendMessage(string text)
 		{
+			// The form thread may clear the field at any time, so it is read once.
+			MalibuSrv.SimpleStringMessageDelegate messenger = _messenger;
 			// Each message text is its own lock object, so this lock never serialises calls that
 			// pass different strings.
 			lock (text)
-				if (_messenger != null)
-					_messenger(text);
+				if (messenger != null)
+					messenger(text);
 		}
 
 		#endregion

@@ -41,11 +41,13 @@ namespace AsmUp
         File.Delete(fn);
       }
       File.WriteAllText(fn, asmBat.Body, Encoding.Default);
-      var p = Process.Start(fn);
-      // Without waiting, the next update step runs while the batch file may still be running.
-      if (asmBat.WaitForExit)
+      using (var p = Process.Start(fn))
       {
-        p.WaitForExit();
+        // Without waiting, the next update step runs while the batch file may still be running.
+        if (asmBat.WaitForExit)
+        {
+          p.WaitForExit();
+        }
       }
     }
   }

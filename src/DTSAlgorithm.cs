@@ -57,8 +57,8 @@ namespace AsmUp
       } 
     }
     /// <summary>
-    /// Insert writes the body to a temp file and passes that path to the plug-in manager. Delete
-    /// passes only the protocol GUID.
+    /// Insert writes the body to a temp file and passes that path to the plug-in manager, which
+    /// puts an error of the load into the last argument. Delete passes only the protocol GUID.
     /// </summary>
     public static void ProcessDTS(AsmDTS dts, UserSession session)
     {
@@ -69,8 +69,13 @@ namespace AsmUp
           // GetTempFileName creates an empty file, and WriteAllText then overwrites it.
           var fn = Path.GetTempFileName();
           File.WriteAllText(fn, dts.Body, System.Text.Encoding.Default);
-          SansaraStatic.PlugMng.GenerateMessage("DTS_LoadProtocol", null, new object[] { fn, session, ex });
-          SansaraStatic.PlugMng.GenerateMessage("DTS_LoadProtocol", null, new object[] { fn, session });
+          var args = new object[] { fn, session, ex };
+          SansaraStatic.PlugMng.GenerateMessage("DTS_LoadProtocol", null, args);
+          File.Delete(fn);
+          if (args[2] != null)
+          {
+            throw (Exception)args[2];
+          }
           break;
         case eDTSAction.Delete:
           SansaraStatic.PlugMng.GenerateMessage("DTS_DeleteProtocol", null, new object[] { dts.ProtocolGUID, session });

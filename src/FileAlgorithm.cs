@@ -94,8 +94,9 @@ namespace AsmUp
       }
       catch (Exception ex)
       {
-        // Failures are only logged, and the update goes on with the next part.
+        // Failures are logged and passed on, so the part stays unfinished and the update stops.
         Log.ExcSave(ex);
+        throw;
       }
     }
     /// <summary>
@@ -123,8 +124,8 @@ namespace AsmUp
             {
               AsmUp.SendMessage("Закрытие приложения: " + p.ProcessName);
               p.CloseMainWindow();
-              p.Close();
               p.WaitForExit();
+              p.Close();
               break;
             }
           }

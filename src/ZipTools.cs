@@ -55,10 +55,6 @@ namespace AsmUp
             
             foreach (FileInfo file in files)
             {
-                if (File.Exists(subFolder + "\\" + file.Name))
-                {
-                    File.Delete(subFolder + "\\" + file.Name);
-                }
                 ZipEntry entry = new ZipEntry(subFolder + "\\" + file.Name);
                 entry.IsUnicodeText = true;
                 _zipOut.PutNextEntry(entry);
@@ -129,16 +125,17 @@ namespace AsmUp
                 if (!targetPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
                     throw new IOException("Недопустимое имя файла в архиве: " + theEntry.Name);
                 CreatePath(newLocation, theEntry.Name);
-                FileStream streamWriter = new FileStream(targetPath, FileMode.Create);
-                byte[] data = new byte[1024];
-                int size = 0;
-                size = _zipIn.Read(data, 0, 1024);
-                while (size > 0)
+                using (FileStream streamWriter = new FileStream(targetPath, FileMode.Create))
                 {
-                    streamWriter.Write(data, 0, size);
-                    size = _zipIn.Read(data, 0, 10);
+                    byte[] data = new byte[1024];
+                    int size = 0;
+                    size = _zipIn.Read(data, 0, 1024);
+                    while (size > 0)
+                    {
+                        streamWriter.Write(data, 0, size);
+                        size = _zipIn.Read(data, 0, 10);
+                    }
                 }
-                streamWriter.Dispose();
                 theEntry = _zipIn.GetNextEntry();
             }
             return newLocation;
@@ -165,16 +162,17 @@ namespace AsmUp
             ZipEntry theEntry = _zipIn.GetNextEntry();
             while (theEntry != null)
             {
-                FileStream streamWriter = CreateIsolatedStorageStream(location, newLocation + theEntry.Name);
-                byte[] data = new byte[1024000];
-                int size = 0;
-                size = _zipIn.Read(data, 0, 1024000);
-                while (size > 0)
+                using (FileStream streamWriter = CreateIsolatedStorageStream(location, newLocation + theEntry.Name))
                 {
-                    streamWriter.Write(data, 0, size);
-                    size = _zipIn.Read(data, 0, 10);
+                    byte[] data = new byte[1024000];
+                    int size = 0;
+                    size = _zipIn.Read(data, 0, 1024000);
+                    while (size > 0)
+                    {
+                        streamWriter.Write(data, 0, size);
+                        size = _zipIn.Read(data, 0, 10);
+                    }
                 }
-                streamWriter.Dispose();
                 theEntry = _zipIn.GetNextEntry();
             }
             return newLocation;

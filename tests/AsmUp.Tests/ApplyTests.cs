@@ -57,6 +57,8 @@ namespace AsmUp.Tests
                 // On the work base, the view base and every connection of the list: the stand-in
                 // signs all three in to the one database of connections.config.
                 Assert.Equal(3, journal.Split('\n').Count(l => l.StartsWith("select 'BeforeUpdate'")));
+                // A protocol for the work base loads once there and once for the listed connection.
+                Assert.Equal(2, journal.Split('\n').Count(l => l.StartsWith("DTS_LoadProtocol")));
                 Assert.DoesNotContain("IsFinished=\"false\"", Run("-seq"));
                 Assert.Equal(eMupStatuses.InProcess, HostSettings.TryLoad().GetPackage(set.PckGUID).Status);
 
@@ -145,6 +147,10 @@ namespace AsmUp.Tests
             Assert.Equal("Не удалось найти ДТС протокол", Assert.Throws<Exception>(() => ReprotAlgorithm.Exec(none, part(SequenceType.Report), new AsmReports())).Message);
             Assert.Equal("Не удалось bat файл", Assert.Throws<Exception>(() => BATAlgorithm.Exec(part(SequenceType.BatFile), new AsmBats())).Message);
             Assert.Equal("Не удалось найти файл", Assert.Throws<Exception>(() => FileAlgorithm.Exec(part(SequenceType.FileUpdate), new AsmPath())).Message);
+            // A file that cannot be copied leaves its part unfinished.
+            var root = new AsmPath("root", "root", "");
+            var missing = new AsmFile(Work + "/none.txt", root, eFielsTimes.BeforeRestr, eFielsTimes.Never);
+            Assert.Throws<FileNotFoundException>(() => FileAlgorithm.Exec(new UpdateSequencePart(missing.Guid, SequenceType.FileUpdate, 0), root));
 
             Assert.Throws<ArgumentException>(() => ScriptAlgorithm.Exec(none, part(SequenceType.DTS), new AsmScripts()));
             Assert.Throws<ArgumentException>(() => DTSAlgorithm.Exec(none, part(SequenceType.Report), new AsmDTSes()));

@@ -75,8 +75,16 @@ namespace AsmUp.Tests
         }
 
         [Fact]
-        public void AnEntryThatLeavesTheFolderIsRefused()
+        public void PackingAndUnpackingTouchNothingOutsideTheirFolders()
         {
+            // Packing: a file of the same name under the entry prefix is left alone.
+            string kept = WriteFile("a.txt", "kept");
+            WriteFile("src/a.txt", "packed");
+            using (var zt = new ZipTools(Path.Combine(Work, "packed.mup"), true))
+                zt.CompressFolder(Path.Combine(Work, "src"), Work);
+            Assert.Equal("kept", File.ReadAllText(kept));
+
+            // Unpacking: an entry that leaves the folder is refused.
             string zip = Path.Combine(Work, "evil.mup");
             using (var z = new ZipOutputStream(File.Create(zip)))
             {
