@@ -79,13 +79,16 @@ namespace AsmUp
             //															   add a little padding
             Bitmap bm = new Bitmap(r.Width + tree.Indent, tn.Bounds.Height);
             Graphics gr = Graphics.FromImage(bm);
+            SolidBrush brush = new SolidBrush(tree.ForeColor);
             //draw the node into the bitmap
             gr.DrawImage(tree.ImageList.Images[tn.ImageIndex], 0, 0);
             gr.DrawString(tn.Text ,
                           tree.Font ,
-                          new SolidBrush(tree.ForeColor), 
+                          brush, 
                           tree.Indent ,
                           1.0f);
+            brush.Dispose();
+            gr.Dispose();
             il.Images.Add(bm);
             Point p = tree.PointToClient(Control.MousePosition);
             int xoffset = 0;
@@ -97,6 +100,8 @@ namespace AsmUp
                 tree.DoDragDrop(bm, DragDropEffects.Move);
                 ImageList_EndDrag();
             }
+            il.Dispose();
+            bm.Dispose();
         }
 
         /// <summary>
@@ -117,13 +122,16 @@ namespace AsmUp
             //															   add a little padding
             Bitmap bm = new Bitmap(r.Width, lvi.Bounds.Height);
             Graphics gr = Graphics.FromImage(bm);
+            SolidBrush brush = new SolidBrush(lvi.ForeColor);
             //draw the node into the bitmap
             gr.DrawImage(lv.SmallImageList.Images[lvi.ImageIndex], 0, 0);
             gr.DrawString(lvi.Text,
                           lv.Font,
-                          new SolidBrush(lvi.ForeColor),
+                          brush,
                           16.0f,
                           1.0f);
+            brush.Dispose();
+            gr.Dispose();
             il.Images.Add(bm);
             Point p = lv.PointToClient(Control.MousePosition);
             int xoffset = 0;
@@ -134,6 +142,8 @@ namespace AsmUp
                 lv.DoDragDrop( bm , DragDropEffects.Move );
                 ImageList_EndDrag();
             }
+            il.Dispose();
+            bm.Dispose();
         }
     }
 }

@@ -49,19 +49,21 @@ namespace AsmUp.GUI
             if (mc_cmbPathType.SelectedItem != null)
             {
                 PathWrapper pw = mc_cmbPathType.SelectedItem as PathWrapper;
-                OpenFileDialog od = new OpenFileDialog();
-                od.Multiselect = true;
-                if (pw != null)
+                using (OpenFileDialog od = new OpenFileDialog())
                 {
-                    od.InitialDirectory = pw.CreatingFullPath;
-                }
-                if (od.ShowDialog() == DialogResult.OK)
-                {
-                    foreach (string fName in od.FileNames)
+                    od.Multiselect = true;
+                    if (pw != null)
                     {
-                        // Each chosen file is linked to the selected path; repeated selections can
-                        // add the same file more than once.
-                        mc_lbFiles.Items.Add(new FileWrapper(fName, pw));
+                        od.InitialDirectory = pw.CreatingFullPath;
+                    }
+                    if (od.ShowDialog() == DialogResult.OK)
+                    {
+                        foreach (string fName in od.FileNames)
+                        {
+                            // Each chosen file is linked to the selected path; repeated selections can
+                            // add the same file more than once.
+                            mc_lbFiles.Items.Add(new FileWrapper(fName, pw));
+                        }
                     }
                 }
             }

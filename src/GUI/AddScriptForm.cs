@@ -114,12 +114,12 @@ namespace AsmUp.GUI
                     // Encoding.Default is the system ANSI code page, but a byte order mark in the
                     // file still decides the encoding.
                     reader = new StreamReader(dialog.FileName, Encoding.Default);
-                    // If the read fails the exception is swallowed and the script text stays
-                    // unchanged.
+                    // If the read fails the error is shown and the script text stays unchanged.
                     mc_txtScript.Text = reader.ReadToEnd();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    GenTools.Log.ExcSave(ex, true);
                 }
                 finally
                 {

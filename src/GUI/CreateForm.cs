@@ -77,7 +77,13 @@ namespace AsmUp.GUI
                 FileWrapper.CreateFileList(out files, out fileExc, out fileCrc, dic);
                 
 
-                // системная информация
+                // системная информация, без записей прежних нажатий
+                lock (sysinfoType)
+                {
+                    sysinfoType.Clear();
+                    sysinfoAction.Clear();
+                    sysBody.Clear();
+                }
                 AddInfo(eSysInfoType.dateCreate, eSysInfoAction.nothing, mc_dtCreateDate.Value);
                 AddInfo(eSysInfoType.baseGUID, eSysInfoAction.nothing, mc_txtBaseGUID.Text);
                 AddInfo(eSysInfoType.currentGUID, eSysInfoAction.nothing, mc_txtCurrentGUID.Text);
@@ -92,8 +98,7 @@ namespace AsmUp.GUI
                 
 
                 // The three system-info arrays are parallel: entry i of sysinfoType, sysinfoAction
-                // and sysBody describe one record. Seven records are appended per click, so a
-                // second click sends fourteen.
+                // and sysBody describe one record. Each click sends the same seven records.
                 main.CompilePackage(
                     mc_txtRestrPath.Text, // файл реструктуризации , обязательно содержит полный путь
                     paths, // пути
@@ -225,13 +230,14 @@ namespace AsmUp.GUI
 
         private void mc_tbAddFile_Click(object sender, EventArgs e)
         {
-            AddFiles dial = new AddFiles();
-
-            if (dial.ShowDialog() == DialogResult.OK)
+            using (AddFiles dial = new AddFiles())
             {
-                foreach (FileWrapper f in dial.Files)
+                if (dial.ShowDialog() == DialogResult.OK)
                 {
-                    FileWrapper.InsertList(mc_lvAdditional, f);
+                    foreach (FileWrapper f in dial.Files)
+                    {
+                        FileWrapper.InsertList(mc_lvAdditional, f);
+                    }
                 }
             }
         }
@@ -246,12 +252,13 @@ namespace AsmUp.GUI
 
         private void mc_btnAddScript_Click(object sender, EventArgs e)
         {
-            AddScriptForm f = new AddScriptForm();
-
-            if (f.ShowDialog() == DialogResult.OK)
+            using (AddScriptForm f = new AddScriptForm())
             {
-                ScriptWrapper.InsertIntoListAndRegister(mc_lvAdditional,
-                    new ScriptWrapper(f.ScriptName, f.Body, f.Action));
+                if (f.ShowDialog() == DialogResult.OK)
+                {
+                    ScriptWrapper.InsertIntoListAndRegister(mc_lvAdditional,
+                        new ScriptWrapper(f.ScriptName, f.Body, f.Action));
+                }
             }
         }
 

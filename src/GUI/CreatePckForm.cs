@@ -209,9 +209,9 @@ namespace AsmUp.GUI
                     AsmPathGUIStab.RemoveFromTree(mc_tvPath.SelectedNode.Tag as AsmPath, mc_tvPath.Nodes);
                 }
             }
-            // This is a separate check rather than an else. A node whose Tag is an AsmFile is
-            // removed from both the model and the tree.
-            if (mc_tvPath.SelectedNode != null && mc_tvPath.SelectedNode.Tag != null &&
+            // An else, because removing a folder node selects a neighbour, which must not be
+            // deleted too. A node whose Tag is an AsmFile is removed from both the model and the tree.
+            else if (mc_tvPath.SelectedNode != null && mc_tvPath.SelectedNode.Tag != null &&
                 mc_tvPath.SelectedNode.Tag is AsmFile)
             {
                 AsmFile.DeleteAsmFile(mc_tvPath.SelectedNode.Tag as AsmFile);
@@ -385,13 +385,15 @@ namespace AsmUp.GUI
         /* Добавление скрипта вручную */
         private void mc_ctxScriptsAdd_Click(object sender, EventArgs e)
         {
-            AddScriptForm dlg = new AddScriptForm();
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (AddScriptForm dlg = new AddScriptForm())
             {
-                // The stage flags that the dialog lists first have the values of eScriptAction.
-                AsmScript script = new AsmScript(dlg.ScriptName, dlg.Body, (eScriptAction)dlg.Action);
-                this.scripts.Scripts.Add(script);
-                this.mc_lvScripts.Items.Add(CommonListViewStub<AsmScript, AsmScriptGUIStab>.CreateListViewItem(script));
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    // The stage flags that the dialog lists first have the values of eScriptAction.
+                    AsmScript script = new AsmScript(dlg.ScriptName, dlg.Body, (eScriptAction)dlg.Action);
+                    this.scripts.Scripts.Add(script);
+                    this.mc_lvScripts.Items.Add(CommonListViewStub<AsmScript, AsmScriptGUIStab>.CreateListViewItem(script));
+                }
             }
         }
 
@@ -476,7 +478,7 @@ namespace AsmUp.GUI
                 if ((this.mc_tvPath.SelectedNode != null)
                     && (this.mc_tvPath.SelectedNode.Tag is AsmPath))
                 {
-                    (this.mc_tvPath.SelectedNode as TreeNode).Text = e.ChangedItem.Value.ToString();
+                    (this.mc_tvPath.SelectedNode as TreeNode).Text = (this.mc_tvPath.SelectedNode.Tag as AsmPath).Aliase;
                 }
             }
         }

@@ -146,16 +146,23 @@ namespace AsmUp.Tests
         {
             using (var form = new CreatePckForm())
             {
+                AsmPath root = Field<AsmPath>(form, "root");
+                new AsmPath("dir", "dir", "", root);
+                var kept = new AsmFile(WriteFile("src/kept.txt", "k"), root, eFielsTimes.BeforeRestr, eFielsTimes.Never);
                 form.Show();
                 var tree = Field<TreeView>(form, "mc_tvPath");
-                AsmPath root = Field<AsmPath>(form, "root");
                 tree.SelectedNode = tree.Nodes[0];
                 Call(form, "mc_ctxPathAdd_Click");
-                Assert.Equal("не указано", root.Child.Single().Aliase);
-                tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                Call(form, "mc_ctxPathDel_Click");
+                Assert.Equal("не указано", root.Child.Last().Aliase);
+                foreach (int i in new[] { 2, 0 })
+                {
+                    tree.SelectedNode = tree.Nodes[0].Nodes[i];
+                    Call(form, "mc_ctxPathDel_Click");
+                }
                 Assert.Empty(root.Child);
-                Assert.Empty(tree.Nodes[0].Nodes);
+                // The file that the tree selects in place of a deleted folder stays.
+                Assert.Same(kept, root.Files.Single());
+                Assert.Equal("kept.txt", tree.Nodes[0].Nodes.Cast<TreeNode>().Single().Text);
 
                 // A script added by hand, saved to a file and deleted.
                 WhenOpen<AddScriptForm>(f => true, f =>
