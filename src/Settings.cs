@@ -285,7 +285,7 @@ namespace AsmUp
             {
                 AsmUp.SendMessage("Загрузка настроек пакета");
 				Settings result = null;
-                using (var fs = new FileStream(fileName, FileMode.Open))
+                using (var fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                 {
                     var xs = new XmlSerializer(typeof(Settings));
                     result = xs.Deserialize(fs) as Settings;

@@ -32,7 +32,7 @@ namespace AsmUp
             }
             else
             {
-                _zipIn = new ZipInputStream(new FileStream(fileName, FileMode.Open));
+                _zipIn = new ZipInputStream(new FileStream(fileName, FileMode.Open, FileAccess.Read));
                 if (_zipOut != null)
                 {
                     _zipOut.Dispose();
