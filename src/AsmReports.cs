@@ -55,9 +55,9 @@ namespace AsmUp
 		{
             if (action == eScriptAction.AfterRestr)
             {
-                foreach (AsmReport dts in _Reports)
+                foreach (AsmReport rep in _Reports)
                 {
-                    sequence.Sequences.Add(new UpdateSequencePart(dts.ObjectGUID, SequenceType.Report, order++));
+                    sequence.Sequences.Add(new UpdateSequencePart(rep.ObjectGUID, SequenceType.Report, order++));
                 }
             }
 		}

@@ -102,12 +102,12 @@ namespace AsmUp
         /// </summary>
         public override void CreateSelfSequence(UpdateSequence sequence, eScriptAction action, int order)
         {
-            foreach (AsmScript math in _scripts)
+            foreach (AsmScript script in _scripts)
             {
-                if (math.Action == action)
+                if (script.Action == action)
                 {
                     //Проверка на то, нужно ли исполнять этот скрипт в этом месте.
-                    sequence.Sequences.Add(new UpdateSequencePart(math.Guid, SequenceType.Script, order++));
+                    sequence.Sequences.Add(new UpdateSequencePart(script.Guid, SequenceType.Script, order++));
                 }
             }
         }

@@ -31,32 +31,32 @@ namespace AsmUp
       {
         throw new ArgumentException("part");
       }
-      var asmDTS = rpts.GetReportByGUID(part.ObjectGuid);
-      if (asmDTS == null)
+      var asmReport = rpts.GetReportByGUID(part.ObjectGuid);
+      if (asmReport == null)
       {
         throw new Exception("Не удалось найти ДТС протокол");
       }
-      if ((asmDTS.Target & eScriptTarget.Work) == eScriptTarget.Work)
+      if ((asmReport.Target & eScriptTarget.Work) == eScriptTarget.Work)
       {
-        AsmUp.SendMessage("Загрука отчёта: " + asmDTS.Caption + " в рабочую базу");
+        AsmUp.SendMessage("Загрука отчёта: " + asmReport.Caption + " в рабочую базу");
         if (AsmUp.CurrentAsmUp.CurrentHostSettings.WorkBase != null)
         {
-          ProcessReport(AsmUp.CurrentAsmUp.CurrentHostSettings.WorkBase, asmDTS);
+          ProcessReport(AsmUp.CurrentAsmUp.CurrentHostSettings.WorkBase, asmReport);
         }
       }
       // The view base is used only on a double-base host and only when the report targets View.
-      if (AsmUp.CurrentAsmUp.CurrentHostSettings.IsDoubleBase && ((asmDTS.Target & eScriptTarget.View) == eScriptTarget.View))
+      if (AsmUp.CurrentAsmUp.CurrentHostSettings.IsDoubleBase && ((asmReport.Target & eScriptTarget.View) == eScriptTarget.View))
       {
-        AsmUp.SendMessage("Загрука отчёта: " + asmDTS.Caption + " в базу просмотра");
+        AsmUp.SendMessage("Загрука отчёта: " + asmReport.Caption + " в базу просмотра");
         if (AsmUp.CurrentAsmUp.CurrentHostSettings.ViewBase != null)
         {
-          ProcessReport(AsmUp.CurrentAsmUp.CurrentHostSettings.ViewBase, asmDTS);
+          ProcessReport(AsmUp.CurrentAsmUp.CurrentHostSettings.ViewBase, asmReport);
         }
       }
       foreach (var ses in sessions)
       {
-        AsmUp.SendMessage("Загрука отчёта: " + asmDTS.Caption + " в базу " + ses.DbInfo.DatabaseTitle);
-        ProcessReport(ses, asmDTS);
+        AsmUp.SendMessage("Загрука отчёта: " + asmReport.Caption + " в базу " + ses.DbInfo.DatabaseTitle);
+        ProcessReport(ses, asmReport);
       }
     }
 

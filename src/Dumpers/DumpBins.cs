@@ -128,9 +128,9 @@ namespace AsmUp.Dumpers
                 if ((File.GetAttributes(file) & FileAttributes.Hidden) == 0)
                 {
                     // Same walk as for reports, but files are parsed as DTS definitions.
-                    AsmDTS report = AsmDTS.CreateDTS(File.ReadAllText(file, Encoding.Default), eDTSAction.Insert);
-                    if (report != null)
-                        dtses.DTS.Add(report);
+                    AsmDTS dts = AsmDTS.CreateDTS(File.ReadAllText(file, Encoding.Default), eDTSAction.Insert);
+                    if (dts != null)
+                        dtses.DTS.Add(dts);
                 }
             }
             files = Directory.GetDirectories(folder);

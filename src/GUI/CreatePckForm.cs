@@ -487,8 +487,8 @@ namespace AsmUp.GUI
         /// Rebuilds the row of every selected item whose Tag is being edited in the grid, so the
         /// list shows the edited values.
         /// </summary>
-        private void ListViewValueChenged<TSubstance, TSybstanceGUIStab>(ListView list)
-            where TSybstanceGUIStab : CommonListViewStub<TSubstance, TSybstanceGUIStab>, new()
+        private void ListViewValueChenged<TSubstance, TSubstanceGUIStab>(ListView list)
+            where TSubstanceGUIStab : CommonListViewStub<TSubstance, TSubstanceGUIStab>, new()
             where TSubstance : class
         {
 
@@ -500,7 +500,7 @@ namespace AsmUp.GUI
                     if (lvi.Tag == this.propertyGrid1.SelectedObjects[i])
                     {
                         ListViewItem lviNew =
-                            CommonListViewStub<TSubstance, TSybstanceGUIStab>.CreateListViewItem(lvi.Tag as TSubstance);
+                            CommonListViewStub<TSubstance, TSubstanceGUIStab>.CreateListViewItem(lvi.Tag as TSubstance);
                         // The row is replaced in place at the same index. The new item is
                         // reselected so the selection, and the grid contents, survive the redraw.
                         list.Items[lvi.Index] = lviNew;
