@@ -83,8 +83,7 @@ namespace AsmUp
 		{
 			try
 			{
-				AsmDTS dts = new AsmDTS(body, action);
-				return dts;
+				return new AsmDTS(body, action);
 			}
 			catch
 			{

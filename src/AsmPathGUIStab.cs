@@ -45,8 +45,7 @@ namespace AsmUp {
 		/// <param name="path">от какого узла создавать</param>
 		/// <returns>возвращает вершину дерева</returns>
 		public static TreeNode CreateNodeRecursive(AsmPath path) {
-			TreeNode node = FillNode(path, null);
-			return node;
+			return FillNode(path, null);
 		}
 
 		/// <summary>

@@ -101,8 +101,7 @@ namespace AsmUp
 		{
 			try
 			{
-				AsmReport res = new AsmReport(body, action);
-				return res;
+				return new AsmReport(body, action);
 			}
 			catch { return null; }
 		}

@@ -90,7 +90,6 @@ namespace AsmUp
             brush.Dispose();
             gr.Dispose();
             il.Images.Add(bm);
-            Point p = tree.PointToClient(Control.MousePosition);
             int xoffset = 0;
             int yoffset = 0;
             // With both offsets at 0 the cursor hotspot sits on the image's top-left corner.
@@ -133,7 +132,6 @@ namespace AsmUp
             brush.Dispose();
             gr.Dispose();
             il.Images.Add(bm);
-            Point p = lv.PointToClient(Control.MousePosition);
             int xoffset = 0;
             int yoffset = 0;
             if (ImageList_BeginDrag(il.Handle, 0, xoffset, yoffset))

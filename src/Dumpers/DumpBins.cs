@@ -157,7 +157,7 @@ namespace AsmUp.Dumpers
                 {
                     if ((File.GetAttributes(file) & FileAttributes.Hidden) == 0)
                     {
-                        AsmFile f = new AsmFile(file, thisPath, eFielsTimes.BeforeRestr, eFielsTimes.Never);
+                        new AsmFile(file, thisPath, eFielsTimes.BeforeRestr, eFielsTimes.Never);
                     }
                 }
             }
@@ -182,19 +182,19 @@ namespace AsmUp.Dumpers
             files = Directory.GetFiles(folder, "*.exe");
             foreach (string file in files)
             {
-                AsmFile f = new AsmFile(file, path, eFielsTimes.BeforeRestr, eFielsTimes.Never);
+                new AsmFile(file, path, eFielsTimes.BeforeRestr, eFielsTimes.Never);
             }
 
             files = Directory.GetFiles(folder, "*.dll");
             foreach (string file in files)
             {
-                AsmFile f = new AsmFile(file, path, eFielsTimes.BeforeRestr, eFielsTimes.Never);
+                new AsmFile(file, path, eFielsTimes.BeforeRestr, eFielsTimes.Never);
             }
 
             files = Directory.GetFiles(folder, "*.config");
             foreach (string file in files)
             {
-                AsmFile f = new AsmFile(file, path, eFielsTimes.BeforeRestr, eFielsTimes.Never);
+                new AsmFile(file, path, eFielsTimes.BeforeRestr, eFielsTimes.Never);
             }
         }
 

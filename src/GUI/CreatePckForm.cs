@@ -130,7 +130,7 @@ namespace AsmUp.GUI
             // The node under the mouse is made the selected node, so the menu handlers, which read
             // SelectedNode, act on the node that was right-clicked.
             TreeNode selectedNode = this.mc_tvPath.GetNodeAt(ptTreeViewPoint);
-            this.mc_tvPath.SelectedNode = selectedNode as TreeNode;
+            this.mc_tvPath.SelectedNode = selectedNode;
             // Clicking empty space, or a node without a Tag, cancels the menu entirely.
             if (this.mc_tvPath.SelectedNode == null || this.mc_tvPath.SelectedNode.Tag == null)
             {
@@ -233,7 +233,7 @@ namespace AsmUp.GUI
                     {
                         // The result is not stored here. The node's children are rebuilt below
                         // from the AsmPath itself.
-                        AsmFile file = new AsmFile(fileName, (AsmPath)mc_tvPath.SelectedNode.Tag, eFielsTimes.BeforeRestr, eFielsTimes.Never);
+                        new AsmFile(fileName, (AsmPath)mc_tvPath.SelectedNode.Tag, eFielsTimes.BeforeRestr, eFielsTimes.Never);
                     }
                     /* Вот тут перерисуем, что бы показать файлы */
                     TreeNode reNode = AsmPathGUIStab.CreateNodeRecursive(this.mc_tvPath.SelectedNode.Tag as AsmPath);
@@ -478,7 +478,7 @@ namespace AsmUp.GUI
                 if ((this.mc_tvPath.SelectedNode != null)
                     && (this.mc_tvPath.SelectedNode.Tag is AsmPath))
                 {
-                    (this.mc_tvPath.SelectedNode as TreeNode).Text = (this.mc_tvPath.SelectedNode.Tag as AsmPath).Aliase;
+                    this.mc_tvPath.SelectedNode.Text = (this.mc_tvPath.SelectedNode.Tag as AsmPath).Aliase;
                 }
             }
         }
